@@ -1,5 +1,5 @@
 cd "$(dirname "$0")/.." && export PATH="$PWD/stubs:$PATH"
-out=$(dotnet build -v q -o bin src/alrilix/installrunner) || { echo "$out"; echo '0 passed, 1 failed'; exit 1; }
+out=$(dotnet build -v q -o bin src/InstallRunnerProc) || { echo "$out"; echo '0 passed, 1 failed'; exit 1; }
 stubs/JPEGminiPro.exe 30 >/dev/null & a=$!
 stubs/JPEGminiPro.exe 30 >/dev/null & b=$!
 sleep 1
